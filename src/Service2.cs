@@ -34,4 +34,18 @@ namespace Installer.Core.WindowsApi.Advapi32Api
         public Advapi32Api.SERVICE_FAILURE_ACTIONS_FLAG SERVICE_FAILURE_ACTIONS_FLAG;
         public List<Advapi32Api.SC_ACTION> SERVICE_ACTIONS = new List<Advapi32Api.SC_ACTION>();
     }
+    
+    public class ServiceStatus
+    {
+        public Advapi32Api.SERVICE_STATUS SERVICE_STATUS;
+    }
+    
+    public class RecoveryOptions(Advapi32Api.SERVICE_FAILURE_ACTIONS failureActions, Advapi32Api.SERVICE_FAILURE_ACTIONS_FLAG flag, List<Advapi32Api.SC_ACTION> actions)
+    {
+        public System.TimeSpan ResetPeriod => System.TimeSpan.FromSeconds(failureActions.dwResetPeriod);
+        public string RebootMessage => failureActions.lpRebootMsg;
+        public string Command => failureActions.lpCommand;
+        public bool ActionsOnNonCrashFailures => flag.fFailureActionsOnNonCrashFailures;
+        public List<Advapi32Api.SC_ACTION> Actions => actions;
+    }
 }
